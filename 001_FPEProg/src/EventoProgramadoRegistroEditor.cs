@@ -8,10 +8,8 @@ using WK.Windows.Forms;
 using WK.Radar;
 using WK.Radar.Biz;
 using WK.Radar.Windows;
-using WK.Radar.Folha;
 using WK.Radar.Folha.Objetos;
 using WK.Radar.Folha.Biz;
-using WK.Radar.Resources;
 using Syncfusion.Windows.Forms.Grid;
 
 namespace FPEProg

@@ -1,3 +1,4 @@
+using ELDETEC = WK;
 #region Using directives
 
 using System;
@@ -6,15 +7,15 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ELDETEC;
-using ELDETEC.Radar;
-using ELDETEC.Radar.Folha.Objetos;
-using ELDETEC.Radar.Folha.Windows;
-using ELDETEC.Radar.Objetos;
-using ELDETEC.Radar.Windows;
-using ELDETEC.Windows;
-using ELDETEC.Windows.Forms;
-using ELDETEC.Windows.Forms.Validators;
+using WK;
+using WK.Radar;
+using WK.Radar.Folha.Objetos;
+using WK.Radar.Folha.Windows;
+using WK.Radar.Objetos;
+using WK.Radar.Windows;
+using WK.Windows;
+using WK.Windows.Forms;
+using WK.Windows.Forms.Validators;
 
 #endregion
 

@@ -1,3 +1,4 @@
+using ELDETEC = WK;
 namespace FPEProg.WinControls
 {
     using System;
