@@ -106,7 +106,7 @@ namespace WK.Radar.Windows
             ExibirBarraFerramentasCommand = new RadarCommand(i => i.Checked = ToolBar.Visible = !ToolBar.Visible);
             SobreCommand = new RadarCommand(i => BaseForm.Exibe(Form, WinApp.Current.Nome + "\nMódulo: " + RadarInstance.Modulo));
             AjudaDoRadarCommand = ConteudoEIndiceCommand = new RadarCommand(i => BaseForm.Exibe(Form, "A ajuda não está instalada."));
-            SairCommand = new RadarCommand(i => Form.Close());
+            SairCommand = new RadarCommand(i => { if (Form != null) Form.Close(); });
             CopiarCommand = new RadarCommand(i => { if (CaixaFocada != null) CaixaFocada.Copy(); });
             ColarCommand = new RadarCommand(i => { if (CaixaFocada != null) CaixaFocada.Paste(); });
             RecortarCommand = new RadarCommand(i => { if (CaixaFocada != null) CaixaFocada.Cut(); });

@@ -65,7 +65,7 @@ namespace FPEProg
             {
                 eventoAtual = base.PegaProximoRegistro() as EventoProgramado;
                 funcionarios.Clear();
-                funcionarios.AddRange(eventoAtual.GetFuncionarios());
+                if (eventoAtual != null) funcionarios.AddRange(eventoAtual.GetFuncionarios());
             }
             return this.eventoAtual;
         }
