@@ -52,7 +52,7 @@ namespace WK.Windows.Forms
 
         public Hora HoraValue
         {
-            get { return Hora.Parse(Text.Replace(" ", "")); }
+            get { return Hora.Parse(MaskedTextProvider.ToString(true, true).Replace(PromptChar, '0')); }
             set { Text = value.ToString().PadLeft(6, '0'); }
         }
     }
