@@ -24,19 +24,13 @@ namespace Tests
         {
             string titulo = null, acao = null;
             string[][] linhas = null;
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += delegate
+            Inicia(EntryPoint.Main, form =>
             {
-                timer.Stop();
-                Form form = Application.OpenForms.Cast<Form>().Single();
                 titulo = form.Text;
                 WKGrid grid = Ctl<WKGrid>(form, "wkGrid");
                 linhas = Enumerable.Range(0, grid.RowCount).Select(i => Linha(grid, i)).ToArray();
                 acao = Ctl<Label>(form, "acaoLabel").Text;
-                form.Close();
-            };
-            timer.Start();
-            EntryPoint.Main();
+            });
 
             Assert.Equal("Cadastro de Eventos Programados Individuais - Comércio Exemplo Ltda", titulo);
             Assert.Equal(new[] { new[] { "1 - Horas extras 50%", "7:30", "7:30" }, new[] { "4 - Ajuda de custo", "150,00", "150,00" } }, linhas);

@@ -19,19 +19,13 @@ namespace Tests
         {
             string titulo = null, acao = null, codigo = null;
             string[] grade = null;
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += delegate
+            Inicia(EntryPoint.Main, form =>
             {
-                timer.Stop();
-                Form form = Application.OpenForms.Cast<Form>().Single();
                 titulo = form.Text;
                 grade = Linha(Ctl<WKGrid>(form, "wkGrid"), 0);
                 acao = Ctl<Label>(form, "acaoLabel").Text;
                 codigo = Ctl<TextBox>(form, "codigoTextBox").Text;
-                form.Close();
-            };
-            timer.Start();
-            EntryPoint.Main();
+            });
 
             Assert.Equal("Cadastro de Grades Contábeis - Comércio Exemplo Ltda", titulo);
             Assert.Equal(new[] { "1", "Folha mensal" }, grade);

@@ -19,19 +19,13 @@ namespace Tests
             string titulo = null, acumuladores = null;
             bool folhaInfo = true;
             string[] empresas = null;
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += delegate
+            Inicia(EntryPoint.Main, form =>
             {
-                timer.Stop();
-                Form form = Application.OpenForms.Cast<Form>().Single();
                 titulo = form.Text;
                 acumuladores = Ctl<TextBox>(form, "acumuladoresCheckable").Text;
                 folhaInfo = Ctl<RadioButton>(form, "folhaInfoRadioButton").Enabled;
                 empresas = Ctl<TreeView>(form, "empresasFiliaisTreeView").Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
-                form.Close();
-            };
-            timer.Start();
-            EntryPoint.Main();
+            });
 
             Assert.Equal("Recálculo de Acumuladores - Comércio Exemplo Ltda", titulo);
             Assert.Equal("(Nenhum)", acumuladores);

@@ -38,6 +38,22 @@ namespace Tests
             return form;
         }
 
+        /// <summary>Runs a program's start, looks at its window once shown, then closes it.</summary>
+        protected static void Inicia(Action main, Action<Form> olha)
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                timer.Stop();
+                Form form = Application.OpenForms.Cast<Form>().Single();
+                olha(form);
+                form.Close();
+            };
+            timer.Start();
+            main();
+            timer.Dispose();
+        }
+
         protected static T Ctl<T>(Control raiz, string nome) where T : Control
         {
             return (T)raiz.Controls.Find(nome, true).Single();
