@@ -151,12 +151,14 @@ namespace WK.Radar.Windows
         /// <summary>A menu item runs its command; the action label shows the editor's mode.</summary>
         public void SetCommand(object controle, RadarCommand comando)
         {
-            if (comando == AlteracaoConsultaCommand && comando != null)
+            if (comando == null)
+                return;
+            if (comando == AlteracaoConsultaCommand)
             {
                 Label acao = (Label)controle;
                 Grid.Editor.MostraRegistros += delegate { acao.Text = Grid.Editor.EmInclusao ? "Inclusão" : "Alteração"; };
             }
-            else if (comando != null)
+            else
             {
                 MenuItem item = (MenuItem)controle;
                 item.Click += delegate { comando.Executa(item); };
