@@ -111,6 +111,19 @@ namespace Tests
         }
 
         [Fact]
+        public void GridClassifiedByNothingTakesTheSameValueTwice()
+        {
+            Tipo(TipoGradeContabil.Nenhum);
+            Lancamento("1", "1", "101", "", "1");
+            Adiciona();
+            Lancamento("1", "2", "102", "", "1");
+            Adiciona();
+
+            Assert.Empty(Mensagens);
+            Assert.Equal(2, lancamentos.RowCount);
+        }
+
+        [Fact]
         public void AccountsSplitAmongTheirManagementAccounts()
         {
             Control debito = Ctl<Control>(form, "debitoUserControl"), credito = Ctl<Control>(form, "creditoUserControl");
