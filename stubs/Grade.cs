@@ -126,6 +126,12 @@ namespace WK.Windows.Forms
             Reload();
         }
 
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            ClearSelection();
+        }
+
         protected override void OnCellClick(DataGridViewCellEventArgs e)
         {
             base.OnCellClick(e);
