@@ -3,6 +3,7 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using WK.Radar;
 using WK.Windows;
@@ -24,11 +25,19 @@ namespace WK.Radar.Windows
 {
     public class RadarWinApp : WinApp
     {
-        /// <summary>Makes the form, opens the first company of the data file and runs the form.</summary>
+        /// <summary>Makes the form, opens the first company of the data file and runs the form; the
+        /// message of a consistency error that leaves an event handler is shown to the user.</summary>
         public void Run(Type formType)
         {
             Form form = (Form)Activator.CreateInstance(formType);
             RadarInstance.AbreEmpresa(RadarInstance.Empresas[0]);
+            Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e)
+            {
+                if (e.Exception is WKConsistenciaException)
+                    BaseForm.Exibe(Form.ActiveForm ?? form, e.Exception.Message);
+                else
+                    new ThreadExceptionDialog(e.Exception).ShowDialog();
+            };
             Application.Run(form);
         }
     }

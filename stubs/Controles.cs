@@ -114,7 +114,19 @@ namespace WK.Windows.Forms
         }
 
         public Button BotaoEstendido { get; private set; }
-        public Label DescricaoLabel { get; set; }
+        private Label descricaoLabel;
+
+        /// <summary>A label lower than its font's line draws no text under Mono: it is kept that high.</summary>
+        public Label DescricaoLabel
+        {
+            get { return descricaoLabel; }
+            set
+            {
+                descricaoLabel = value;
+                if (value != null)
+                    value.MinimumSize = new Size(0, TextRenderer.MeasureText("Á", value.Font).Height);
+            }
+        }
         public bool GeneroMasculino { get; set; }
         public bool ZeroComoTodos { get; set; }
         public event EventHandler RegistroChanged;

@@ -36,7 +36,14 @@ namespace WK.Windows.Forms
 
     public class DataForm
     {
-        public void SetFocusIn(Control controle) { controle.Select(); }
+        /// <summary>Selects the control once the focus change under way (an Enter, a click) has ended.</summary>
+        public void SetFocusIn(Control controle)
+        {
+            if (controle.IsHandleCreated)
+                controle.BeginInvoke((MethodInvoker)delegate { controle.Select(); });
+            else
+                controle.Select();
+        }
     }
 
     public class WKUserControl : UserControl { }
@@ -166,26 +173,18 @@ namespace WK.Windows.Forms
 
         public virtual bool Exclui()
         {
-            return Executa(ExcluiRegistros, RegistrosExcluidos, null, "Registro excluído");
+            Executa(ExcluiRegistros, RegistrosExcluidos, null, "Registro excluído");
+            return true;
         }
 
-        /// <summary>A consistency error of the first handler is shown and stops the second.</summary>
-        private bool Executa(RegistroEventHandler acao, RegistroEventHandler feita, object tag, string status)
+        /// <summary>A consistency error of the first handler leaves here, before the second, for the application to show.</summary>
+        private void Executa(RegistroEventHandler acao, RegistroEventHandler feita, object tag, string status)
         {
             RegistroEventArgs e = new RegistroEventArgs(registros, tag);
-            try
-            {
-                if (acao != null) acao(this, e);
-            }
-            catch (WKConsistenciaException ex)
-            {
-                BaseForm.Exibe(null, ex.Message);
-                return false;
-            }
+            if (acao != null) acao(this, e);
             if (feita != null) feita(this, e);
             if (StatusBar != null)
                 StatusBar.Panels[0].Text = status;
-            return true;
         }
 
         /// <summary>A copy to edit: the record's fields, with lists of their own.</summary>

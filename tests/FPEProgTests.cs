@@ -33,7 +33,7 @@ namespace Tests
             });
 
             Assert.Equal("Cadastro de Eventos Programados Individuais - Comércio Exemplo Ltda", titulo);
-            Assert.Equal(new[] { new[] { "1 - Horas extras 50%", "7:30", "7:30" }, new[] { "4 - Ajuda de custo", "150,00", "150,00" } }, linhas);
+            Assert.Equal(new[] { new[] { "1 - Ana Souza", "1 - Horas extras 50%", "7:30", "7:30" }, new[] { "2 - Bruno Lima", "4 - Ajuda de custo", "150,00", "150,00" } }, linhas);
             Assert.Equal("Inclusão", acao);
         }
 
@@ -59,7 +59,7 @@ namespace Tests
             Ctl<Button>(form, "okButton").PerformClick();
 
             Assert.Equal(3, grid.RowCount);
-            Assert.Equal(new[] { "1 - Horas extras 50%", "7:30", "10:15" }, Linha(grid, 2));
+            Assert.Equal(new[] { "2 - Bruno Lima", "1 - Horas extras 50%", "7:30", "10:15" }, Linha(grid, 2));
             EventoProgramado salvo = new EventoProgramadoBiz(RadarInstance.EmpresaAtual).Le(3);
             Assert.Equal(new object[] { (ushort)1, 7.5m, 10.25m }, new object[] { salvo.IdEvento, salvo.ValorReferencia, salvo.ValorCalculo });
             Assert.Equal(new uint[] { 2 }, salvo.GetFuncionarios());
@@ -80,7 +80,7 @@ namespace Tests
 
             Ctl<WKValorTextBox>(Ctl<ValorRegraControl>(form, "valorReferenciaControl")).Text = "175,25";
             Ctl<Button>(form, "okButton").PerformClick();
-            Assert.Equal(new[] { "4 - Ajuda de custo", "175,25", "150,00" }, Linha(grid, 1));
+            Assert.Equal(new[] { "2 - Bruno Lima", "4 - Ajuda de custo", "175,25", "150,00" }, Linha(grid, 1));
 
             Clica(grid, 0);
             Ctl<TextBox>(form, "eventoTextBox").Text = "3";
@@ -89,7 +89,7 @@ namespace Tests
             Ctl<Button>(form, "okButton").PerformClick();
 
             Assert.Equal(2, grid.RowCount);
-            Assert.Equal(new[] { "3 - Adicional noturno", "20,00", "25,50" }, Linha(grid, 0));
+            Assert.Equal(new[] { "1 - Ana Souza", "3 - Adicional noturno", "20,00", "25,50" }, Linha(grid, 0));
             Assert.Equal(new uint[] { 1, 2 }, biz.Busca().Select(e => e.Id));
             Assert.Equal(new object[] { (ushort)3, 20m, 25.5m, 1u }, new object[] { biz.Le(1).IdEvento, biz.Le(1).ValorReferencia, biz.Le(1).ValorCalculo, biz.Le(1).GetFuncionarios().Single() });
             Assert.Equal(175.25m, biz.Le(2).ValorReferencia);
@@ -110,11 +110,39 @@ namespace Tests
             Assert.Equal("Alteração", Ctl<Label>(form, "acaoLabel").Text);
 
             ComDialogo(() => excluir.PerformClick(), d => ((Button)d.AcceptButton).PerformClick());
-            Assert.Equal(new[] { "4 - Ajuda de custo", "150,00", "150,00" }, Linha(grid, 0));
+            Assert.Equal(new[] { "2 - Bruno Lima", "4 - Ajuda de custo", "150,00", "150,00" }, Linha(grid, 0));
             Assert.Equal(1, grid.RowCount);
             Assert.Equal(new uint[] { 2 }, new EventoProgramadoBiz(RadarInstance.EmpresaAtual).Busca().Select(e => e.Id));
             Assert.Equal("Inclusão", Ctl<Label>(form, "acaoLabel").Text);
             Assert.False(excluir.Enabled);
+        }
+
+        [Fact]
+        public void OpenCompanyListsAndSavesItsOwnProgrammedEvents()
+        {
+            MainForm form = Abre<MainForm>();
+            WKGrid grid = Ctl<WKGrid>(form, "wkGrid");
+            Assert.Equal("1 - Horas extras 50%", Linha(grid, 0)[1]);
+            MenuItem abrir = form.Menu.MenuItems[0].MenuItems[0];
+            Assert.Equal("&Abrir Empresa...", abrir.Text);
+
+            ComDialogo(() => abrir.PerformClick(), d =>
+            {
+                Ctl<ListBox>(d).SelectedIndex = 1;
+                ((Button)d.AcceptButton).PerformClick();
+            });
+            Assert.Equal("Eventos Programados Individuais - Indústria Modelo S.A.", form.Text);
+            Assert.Equal(0, grid.RowCount);
+
+            Ctl<FuncionarioTextBox>(form, "funcionarioTextBox").Text = "1";
+            Ctl<TextBox>(form, "eventoTextBox").Text = "2";
+            Assert.Equal("Gratificação", Ctl<Label>(form, "descEventoLabel").Text);
+            Ctl<ValorRegraControl>(form, "valorCalculoControl").Valor = 300m;
+            Ctl<Button>(form, "okButton").PerformClick();
+
+            Assert.Equal(new[] { "1 - Diego Alves", "2 - Gratificação", "0,00", "300,00" }, Linha(grid, 0));
+            Assert.Equal(new uint[] { 1 }, new EventoProgramadoBiz(RadarInstance.Empresas[1]).Busca().Select(e => e.Id));
+            Assert.Equal(2, new EventoProgramadoBiz(RadarInstance.Empresas[0]).Busca().Length);
         }
 
         [Fact]
@@ -142,8 +170,8 @@ namespace Tests
             Arquivo(form, "&Importar...");
 
             Assert.Equal(new[] { "2 registro(s) importado(s)" }, Mensagens);
-            Assert.Equal(new[] { "1 - Horas extras 50%", "1:30", "2:15" }, Linha(grid, 2));
-            Assert.Equal(new[] { "4 - Ajuda de custo", "150,00", "75,50" }, Linha(grid, 3));
+            Assert.Equal(new[] { "2 - Bruno Lima", "1 - Horas extras 50%", "1:30", "2:15" }, Linha(grid, 2));
+            Assert.Equal(new[] { "1 - Ana Souza", "4 - Ajuda de custo", "150,00", "75,50" }, Linha(grid, 3));
             EventoProgramadoBiz biz = new EventoProgramadoBiz(RadarInstance.EmpresaAtual);
             Assert.Equal(new object[] { (ushort)1, 1.5m, 2.25m, 2u }, new object[] { biz.Le(3).IdEvento, biz.Le(3).ValorReferencia, biz.Le(3).ValorCalculo, biz.Le(3).GetFuncionarios().Single() });
             Assert.Equal(new object[] { (ushort)4, 150m, 75.5m, 1u }, new object[] { biz.Le(4).IdEvento, biz.Le(4).ValorReferencia, biz.Le(4).ValorCalculo, biz.Le(4).GetFuncionarios().Single() });

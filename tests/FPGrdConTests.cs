@@ -48,9 +48,11 @@ namespace Tests
             Assert.Equal("6", Ctl<TextBox>(form, "codigoTextBox").Text);
 
             Ctl<TextBox>(form, "codigoTextBox").Text = "1";
-            Ctl<Button>(form, "okButton").PerformClick();
-            Assert.Equal(new[] { "O código 1 já está cadastrado" }, Mensagens);
+            Ctl<TextBox>(form, "descricaoTextBox").Text = "Grade repetida";
+            WK.WKConsistenciaException erro = Assert.Throws<WK.WKConsistenciaException>(() => Ctl<Button>(form, "okButton").PerformClick());
+            Assert.Equal("O código 1 já está cadastrado", erro.Message);
             Assert.Equal(2, grid.RowCount);
+            Assert.Equal("Grade repetida", Ctl<TextBox>(form, "descricaoTextBox").Text);
         }
 
         [Fact]

@@ -30,8 +30,8 @@ namespace FPEProg
         private FilialFolhaBiz filialFolhaBiz = null;
         private SaldoHorasBiz saldoHorasBiz = null;
         /// <summary>
-        /// Loaded in full on first LeEvento call and never refreshed, so events added later or from
-        /// another company stay invisible until the editor is recreated.
+        /// Loaded in full on first LeEvento call after a company opens, so events added later stay
+        /// invisible until a company is opened again.
         /// </summary>
         private Dictionary<ushort, EventoSistema> cacheEventos = null;
         /// <summary>
@@ -194,10 +194,12 @@ namespace FPEProg
 
         /// <summary>
         /// Only Biz objects already created need updating; lazily created ones pick up EmpresaAtual
-        /// on first use. The two caches are left as they are.
+        /// on first use. The events are read again from the company opened; the hours cache is left as it is.
         /// </summary>
         private void OnAbriuEmpresa(object sender, EmpresaEventArgs e)
         {
+            cacheEventos = null;
+
             if (eventoProgBiz != null)
                 eventoProgBiz.Empresa = e.Empresa;
 

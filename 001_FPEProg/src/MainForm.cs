@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using WK.Importacao;
 using WK.Radar;
 using WK.Radar.Folha.Biz;
+using WK.Radar.Objetos;
 using WK.Radar.Folha.Objetos;
 using WK.Radar.Windows;
 using WK.Windows.Forms;
@@ -20,6 +21,7 @@ namespace FPEProg
         internal EventoProgramadoRegistroEditor Editor { get { return base.Editor as EventoProgramadoRegistroEditor; } }
 
         private WKGrid wkGrid;
+        private WKGridColumn empregadoGridColumn;
         private WKGridColumn eventoGridColumn;
         private WKGridColumn valorReferenciaGridColumn;
         private WKGridColumn valorCalculoGridColumn;
@@ -42,12 +44,14 @@ namespace FPEProg
         private Button cancelarButton;
         private MainMenu mainMenu;
         private MenuItem arquivoMenuItem;
+        private MenuItem arquivoAbrirEmpresaMenuItem;
         private MenuItem arquivoImportarMenuItem;
         private MenuItem arquivoExportarMenuItem;
         private MenuItem separator1MenuItem;
         private MenuItem arquivoSairMenuItem;
         private OpenFileDialog openFileDialog;
         private SaveFileDialog saveFileDialog;
+        private RadarCommandList radarCommandList;
         private System.ComponentModel.IContainer components;
 
         // The event of the record shown, so that an alteration that changes it saves with it as tag.
@@ -61,6 +65,8 @@ namespace FPEProg
             InitializeComponent();
 
             wkGrid.Editor = Editor;
+            radarCommandList.Grid = wkGrid;
+            radarCommandList.SetCommand(arquivoAbrirEmpresaMenuItem, radarCommandList.AbreEmpresaCommand);
             Editor.MostraRegistros += new RegistroEventHandler(OnMostraRegistros);
             Editor.RecuperaRegistros += new RegistroEventHandler(OnRecuperaRegistros);
 
@@ -87,6 +93,7 @@ namespace FPEProg
         {
             this.components = new System.ComponentModel.Container();
             this.wkGrid = new WKGrid();
+            this.empregadoGridColumn = new WKGridColumn();
             this.eventoGridColumn = new WKGridColumn();
             this.valorReferenciaGridColumn = new WKGridColumn();
             this.valorCalculoGridColumn = new WKGridColumn();
@@ -109,12 +116,14 @@ namespace FPEProg
             this.cancelarButton = new Button();
             this.mainMenu = new MainMenu(this.components);
             this.arquivoMenuItem = new MenuItem();
+            this.arquivoAbrirEmpresaMenuItem = new MenuItem();
             this.arquivoImportarMenuItem = new MenuItem();
             this.arquivoExportarMenuItem = new MenuItem();
             this.separator1MenuItem = new MenuItem();
             this.arquivoSairMenuItem = new MenuItem();
             this.openFileDialog = new OpenFileDialog();
             this.saveFileDialog = new SaveFileDialog();
+            this.radarCommandList = new RadarCommandList(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.wkGrid)).BeginInit();
             this.dataPanel.SuspendLayout();
             this.SuspendLayout();
@@ -122,6 +131,7 @@ namespace FPEProg
             // wkGrid
             // 
             this.wkGrid.Columns.AddRange(new WKGridColumn[] {
+            this.empregadoGridColumn,
             this.eventoGridColumn,
             this.valorReferenciaGridColumn,
             this.valorCalculoGridColumn});
@@ -133,23 +143,29 @@ namespace FPEProg
             this.wkGrid.TabStop = false;
             this.wkGrid.LoadCellStyle += new LoadCellStyleEventHandler(this.wkGrid_LoadCellStyle);
             // 
+            // empregadoGridColumn
+            // 
+            this.empregadoGridColumn.MappingName = null;
+            this.empregadoGridColumn.Text = "Empregado";
+            this.empregadoGridColumn.Width = 150;
+            // 
             // eventoGridColumn
             // 
             this.eventoGridColumn.MappingName = null;
             this.eventoGridColumn.Text = "Evento";
-            this.eventoGridColumn.Width = 250;
+            this.eventoGridColumn.Width = 180;
             // 
             // valorReferenciaGridColumn
             // 
             this.valorReferenciaGridColumn.MappingName = null;
             this.valorReferenciaGridColumn.Text = "Valor Referência";
-            this.valorReferenciaGridColumn.Width = 120;
+            this.valorReferenciaGridColumn.Width = 100;
             // 
             // valorCalculoGridColumn
             // 
             this.valorCalculoGridColumn.MappingName = null;
             this.valorCalculoGridColumn.Text = "Valor Cálculo";
-            this.valorCalculoGridColumn.Width = 120;
+            this.valorCalculoGridColumn.Width = 100;
             // 
             // dataPanel
             // 
@@ -330,32 +346,38 @@ namespace FPEProg
             // 
             this.arquivoMenuItem.Index = 0;
             this.arquivoMenuItem.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+            this.arquivoAbrirEmpresaMenuItem,
             this.arquivoImportarMenuItem,
             this.arquivoExportarMenuItem,
             this.separator1MenuItem,
             this.arquivoSairMenuItem});
             this.arquivoMenuItem.Text = "&Arquivo";
             // 
+            // arquivoAbrirEmpresaMenuItem
+            // 
+            this.arquivoAbrirEmpresaMenuItem.Index = 0;
+            this.arquivoAbrirEmpresaMenuItem.Text = "&Abrir Empresa...";
+            // 
             // arquivoImportarMenuItem
             // 
-            this.arquivoImportarMenuItem.Index = 0;
+            this.arquivoImportarMenuItem.Index = 1;
             this.arquivoImportarMenuItem.Text = "&Importar...";
             this.arquivoImportarMenuItem.Click += new System.EventHandler(this.arquivoImportarMenuItem_Click);
             // 
             // arquivoExportarMenuItem
             // 
-            this.arquivoExportarMenuItem.Index = 1;
+            this.arquivoExportarMenuItem.Index = 2;
             this.arquivoExportarMenuItem.Text = "&Exportar...";
             this.arquivoExportarMenuItem.Click += new System.EventHandler(this.arquivoExportarMenuItem_Click);
             // 
             // separator1MenuItem
             // 
-            this.separator1MenuItem.Index = 2;
+            this.separator1MenuItem.Index = 3;
             this.separator1MenuItem.Text = "-";
             // 
             // arquivoSairMenuItem
             // 
-            this.arquivoSairMenuItem.Index = 3;
+            this.arquivoSairMenuItem.Index = 4;
             this.arquivoSairMenuItem.Text = "&Sair";
             this.arquivoSairMenuItem.Click += new System.EventHandler(this.arquivoSairMenuItem_Click);
             // 
@@ -508,7 +530,13 @@ namespace FPEProg
         {
             EventoProgramado ev = (EventoProgramado)e.DataSource;
 
-            if (e.Column == eventoGridColumn)
+            if (e.Column == empregadoGridColumn)
+            {
+                uint[] funcionarios = ev.GetFuncionarios();
+                Funcionario funcionario = funcionarios.Length == 0 ? null : funcionarioTextBox.FuncionarioBiz.Le(funcionarios[0]);
+                e.Style.Text = funcionario == null ? "" : funcionario.Codigo + " - " + funcionario.Nome;
+            }
+            else if (e.Column == eventoGridColumn)
             {
                 EventoSistema evento = Editor.LeEvento(ev.IdEvento);
                 e.Style.Text = ev.IdEvento + (evento == null ? "" : " - " + evento.Descricao);
