@@ -47,9 +47,11 @@ namespace WK.Radar.Windows
     public static class RadarDataFormRegistroEditor
     {
         public static int QtdInclusoes { get; private set; }
+        public static int QtdAlteracoes { get; private set; }
         public static int QtdExclusoes { get; private set; }
 
         public static void IncrementaQtdInclusoes() { QtdInclusoes++; }
+        public static void IncrementaQtdAlteracoes() { QtdAlteracoes++; }
         public static void IncrementaQtdExclusoes() { QtdExclusoes++; }
     }
 

@@ -69,6 +69,12 @@ namespace Tests
             Assert.Equal(2, lancamentos.RowCount);
             Assert.Equal(new[] { "Salário base", "Fábrica", "Matriz", "Salários", "Caixa", "Provisão de férias" }, Linha(lancamentos, 0));
 
+            Clica(lancamentos, 1);
+            Ctl<F4TextBox>(form, "valorContabilTextBox").Text = "1";
+            Ctl<Button>(form, "alterarButton").PerformClick();
+            Assert.Equal(new[] { "Um centro de custo com este valor contábil já existe" }, Mensagens);
+            Assert.Equal("Horas extras", Linha(lancamentos, 1)[0]);
+
             Clica(lancamentos, 0);
             Ctl<Button>(form, "removerButton").PerformClick();
             Assert.Equal(1, lancamentos.RowCount);

@@ -35,8 +35,8 @@ namespace FPEProg
         /// </summary>
         private Dictionary<ushort, EventoSistema> cacheEventos = null;
         /// <summary>
-        /// Per-employee, per-date cache of daily hours; one service query per distinct pair, never
-        /// invalidated.
+        /// Per-employee, per-date cache of daily hours; one service query per distinct pair, dropped
+        /// when a company opens.
         /// </summary>
         private Dictionary<uint, Dictionary<DateTime, decimal>> horasDiaFunc = null;
 
@@ -194,11 +194,12 @@ namespace FPEProg
 
         /// <summary>
         /// Only Biz objects already created need updating; lazily created ones pick up EmpresaAtual
-        /// on first use. The events are read again from the company opened; the hours cache is left as it is.
+        /// on first use. The events and hours are read again from the company opened.
         /// </summary>
         private void OnAbriuEmpresa(object sender, EmpresaEventArgs e)
         {
             cacheEventos = null;
+            horasDiaFunc = null;
 
             if (eventoProgBiz != null)
                 eventoProgBiz.Empresa = e.Empresa;
@@ -334,8 +335,7 @@ namespace FPEProg
                 }
                 else
                 {
-                    // Edits are counted with the exclusion counter here, not an update counter.
-                    RadarDataFormRegistroEditor.IncrementaQtdExclusoes();
+                    RadarDataFormRegistroEditor.IncrementaQtdAlteracoes();
                     int index = list.IndexOf(reg.Inicial);
                     if (index != -1)
                     {

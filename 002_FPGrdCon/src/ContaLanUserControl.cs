@@ -340,6 +340,7 @@ namespace FPGrdCon
 
                 OnRateiosChanged();
             }
+            f.Dispose();
         }
     }
 }

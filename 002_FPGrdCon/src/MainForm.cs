@@ -1547,12 +1547,9 @@ namespace FPGrdCon
 								{
 									uint[] idsComparar = lanParaComparar.GetIdsClassificar();
 
-									// Only inclusion treats an empty id list as a clash; an
-									// alteration with an empty list passes this test and is
-									// checked only through the shared-id loop, which never matches
-									// when either list is empty.
-									if ((e.Acao == TipoAcaoItensEditor.Incluir) &&
-										((ids.Length == 0) || (idsComparar.Length == 0)))
+									// An empty id list (all) clashes with any line of the same
+									// value, on inclusion and on alteration alike.
+									if ((ids.Length == 0) || (idsComparar.Length == 0))
 									{
 										ThrowExcpLancamentoJaExiste();
 									}

@@ -80,12 +80,13 @@ namespace FPRecalculaAcumuladores
                         AcumuladoresDataService dataService = new AcumuladoresDataService();
 
                         // This makes one call per checked kind, per company. With no kinds checked
-                        // it makes no call, yet the flag below is still set and success is still
-                        // reported.
+                        // it makes no call and no success is reported.
                         foreach (TipoAcumulador tipoAcumulador in acumuladoresCheckable.SelectedEnumValues)
+                        {
                             dataService.RecalculaAcumuladores(empresa, CompetenciaInicial, CompetenciaFinal, tipoAcumulador);
 
-                        efetuouAlgumRecalculo = true;
+                            efetuouAlgumRecalculo = true;
+                        }
                     }
                     else if (folhaInfoRadioButton.Checked)
                     {
