@@ -185,8 +185,8 @@ namespace FPEProg.WinControls
         {
             this.horaTextBox.Visible = !( this.wkValorTextBox.Visible = true );
 
-            // Zero decimal places keep the days a whole number.
             this.wkValorTextBox.TipoValor = ELDETEC.TipoValor.Valor;
+            // Zero decimal places keep the days a whole number.
             this.wkValorTextBox.CasasDecimais = 0;
             this.wkValorTextBox.Valor = dias;
             // This clears the hidden time box so it holds no stale hours after leaving hours mode.
