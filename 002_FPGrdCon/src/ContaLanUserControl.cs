@@ -311,7 +311,7 @@ namespace FPGrdCon
             gerencialTextBox.BotaoEstendido.Enabled = relacionamentos != null && relacionamentos.Count > 0;
             // With several splits the box shows 0 and the label reads "Vários"; the Conta getter
             // then takes the list instead of the box.
-            gerencialTextBox.IdContaGerencial = (rateiosGerenciais.Count == 1 ? rateiosGerenciais[0].IdContaGerencial : (uint)0);
+            gerencialTextBox.IdContaGerencial = (rateiosGerenciais.Count == 1 ? rateiosGerenciais[0].IdContaGerencial : 0);
 
             if (rateiosGerenciais.Count > 1)
             {

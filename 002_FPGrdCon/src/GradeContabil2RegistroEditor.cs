@@ -92,12 +92,12 @@ namespace FPGrdCon
         {
             RegistroCollection novos = new RegistroCollection();
 
-            object[] values = e.Registros.GetEditados();
+            object[] editados = e.Registros.GetEditados();
             object[] iniciais = e.Registros.GetIniciais();
 
-            for (int i = 0; i < values.Length; i++)
+            for (int i = 0; i < editados.Length; i++)
             {
-                GradeContabil2 grade = (GradeContabil2)values[i];
+                GradeContabil2 grade = (GradeContabil2)editados[i];
 
                 GradeContabil2Biz.Grava(ref grade);
 
@@ -114,13 +114,11 @@ namespace FPGrdCon
 
             foreach (Registro r in e.Registros)
             {
-                GradeContabil2 v = (GradeContabil2)r.Inicial;
+                GradeContabil2 grade = (GradeContabil2)r.Inicial;
 
                 // An Id of zero on the original marks a new grade, which is appended; others
                 // replace their original by reference, and are dropped if not found.
-                bool novo = v.Id == 0;
-
-                if (novo)
+                if (grade.Id == 0)
                 {
                     list.Add(r.Editado);
                 }

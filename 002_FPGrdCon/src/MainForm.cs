@@ -1328,7 +1328,7 @@ namespace FPGrdCon
 
 
             #region Preenche os campos de acordo com o tipo da GC
-            ELDETEC.Radar.Folha.Objetos.GradeContabil2 grd = (ELDETEC.Radar.Folha.Objetos.GradeContabil2)e.Registros[0].Editado;
+            GradeContabil2 grd = (GradeContabil2)e.Registros[0].Editado;
             #region tratamento lancamentos
             // Works on a cloned list so adding, altering or removing lines in the form does not
             // touch the record's own list until OnRecuperaRegistros copies them back.
@@ -1429,25 +1429,25 @@ namespace FPGrdCon
 					// Each stored id is read back into a full object so the multi-selection box
 					// can show the chosen items; cost centre and department ids are narrowed to
 					// ushort for their readers.
-					ArrayList al = new ArrayList();
+					ArrayList selecionados = new ArrayList();
 					
 					switch (tipoGradeComboBox.TipoGradeContabilSelecionado)
 					{
 						case TipoGradeContabil.CentroCusto:
 							foreach (uint id in ids)
-								al.Add(centroDeCustoTextBox.CentroCustoBiz.Le((ushort)id));
-							centroDeCustoTextBox.ObjetosSelecionados = al;
+								selecionados.Add(centroDeCustoTextBox.CentroCustoBiz.Le((ushort)id));
+							centroDeCustoTextBox.ObjetosSelecionados = selecionados;
 							break;
 						case TipoGradeContabil.Departamento:
 							foreach (uint id in ids)
-								al.Add(departamentoTextBox.DepartamentoBiz.Le((ushort)id));
+								selecionados.Add(departamentoTextBox.DepartamentoBiz.Le((ushort)id));
 
-							departamentoTextBox.ObjetosSelecionados = al;
+							departamentoTextBox.ObjetosSelecionados = selecionados;
 							break;
 						case TipoGradeContabil.Empregado:
 							foreach (uint id in ids)
-								al.Add(empregadoTextBox.FuncionarioBiz.LeSimplificado(id));
-							empregadoTextBox.ObjetosSelecionados = al;
+								selecionados.Add(empregadoTextBox.FuncionarioBiz.LeSimplificado(id));
+							empregadoTextBox.ObjetosSelecionados = selecionados;
 							break;
 						case TipoGradeContabil.Nenhum:
 						default:

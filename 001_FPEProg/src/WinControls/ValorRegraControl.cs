@@ -6,7 +6,6 @@ namespace FPEProg.WinControls
     using System.ComponentModel;
     using System.Windows.Forms;
     using ELDETEC.Windows.Forms;
-    using FPEProg.WinControls;
     using ELDETEC.Radar.Folha.Objetos;
 
     public class ValorRegraControl : ELDETEC.Windows.Forms.WKUserControl
@@ -287,18 +286,10 @@ namespace FPEProg.WinControls
         /// </summary>
         private void ValorRegraControl_Enter( object sender, System.EventArgs e )
         {
-            ELDETEC.Windows.Forms.DataForm dataForm;
-
             if ( this.horaTextBox.Visible )
-            {
-                dataForm = new ELDETEC.Windows.Forms.DataForm();
-                dataForm.SetFocusIn( this.horaTextBox );
-            }
+                new ELDETEC.Windows.Forms.DataForm().SetFocusIn( this.horaTextBox );
             else
-            {
-                dataForm = new ELDETEC.Windows.Forms.DataForm();
-                dataForm.SetFocusIn( this.wkValorTextBox );
-            }
+                new ELDETEC.Windows.Forms.DataForm().SetFocusIn( this.wkValorTextBox );
         }
 
         /// <summary>
@@ -307,20 +298,12 @@ namespace FPEProg.WinControls
         /// </summary>
         private void wkValorTextBox_MouseDown( object sender, System.Windows.Forms.MouseEventArgs e )
         {
-            ELDETEC.Windows.Forms.DataForm dataForm;
-
             if ( e.Button == System.Windows.Forms.MouseButtons.Left )
             {
                 if ( this.horaTextBox.Visible )
-                {
-                    dataForm = new ELDETEC.Windows.Forms.DataForm();
-                    dataForm.SetFocusIn( this.horaTextBox );
-                }
+                    new ELDETEC.Windows.Forms.DataForm().SetFocusIn( this.horaTextBox );
                 else
-                {
-                    dataForm = new ELDETEC.Windows.Forms.DataForm();
-                    dataForm.SetFocusIn( this.wkValorTextBox );
-                }
+                    new ELDETEC.Windows.Forms.DataForm().SetFocusIn( this.wkValorTextBox );
             }
         }
 
